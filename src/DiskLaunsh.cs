@@ -228,6 +228,7 @@ public class DiskLaunsh : MonoBehaviour
 
     public void forceSliderChanged(float newValue)
     {
+        ForceValue = newValue;
     }
 
     public void lrSliderChanged(float newValue3)

@@ -85,9 +85,10 @@ public class Jobs
     [Fact]
     public void SlidersSetTheirValues()
     {
-        Play("height 100", "aim 50");
+        Play("height 100", "aim 50", "force 700");
         Assert.Equal(100, Launsh.UppDownValue);
         Assert.Equal(50, Launsh.LeftRightValue);
+        Assert.Equal(700, Launsh.ForceValue);
         Assert.Contains("Upp angle is: 100", log.ToString());
     }
 
