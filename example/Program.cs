@@ -39,7 +39,7 @@ public class Scene
         string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
         float Number(int k) => float.Parse(words[k], CultureInfo.InvariantCulture);
         DiskLaunsh launsh = disc.GetComponent<DiskLaunsh>();
-        switch (words.Length > 0 ? words[0] : "")
+        switch (words[0])
         {
             case "throw": launsh.Throw(); break;
             case "reset": launsh.Reset(); break;

@@ -198,6 +198,7 @@ public class DiskLaunsh : MonoBehaviour
 
         transform.position = new Vector3(17, 2, 00);
         rb.velocity = new Vector3(0, 0, 0);
+        rb.angularVelocity = new Vector3(0, 0, 0);
         // Rotate is relative, so every Reset turns the disc another 90, 90.
         rb.transform.Rotate(90, 90, 0);
         rb.useGravity = false;

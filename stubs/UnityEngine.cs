@@ -1,5 +1,5 @@
-// Stand-in for the Unity engine and TextMeshPro, the host of the scripts in src/; no package
-// registry serves them. Only the members that src/ and example/Program.cs call.
+// Stand-in for the Unity engine and TextMeshPro, which no package registry serves; only the
+// members that src/ and example/Program.cs call.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -28,7 +28,7 @@ namespace UnityEngine
 
     public struct Color
     {
-        public static readonly Color white = new Color();
+        public static Color white;
     }
 
     public static class Mathf
@@ -60,7 +60,6 @@ namespace UnityEngine
 
         public T GetComponent<T>() where T : Component => components.Find(c => c is T) as T;
 
-        // Calls the named method, private too, on each component, as the engine sends its messages.
         public void SendMessage(string methodName, object value = null)
         {
             foreach (Component component in components)
@@ -111,6 +110,7 @@ namespace UnityEngine
     public class Rigidbody : Component
     {
         public Vector3 velocity;
+        public Vector3 angularVelocity;
         public bool useGravity = true;
         internal Vector3 force;
 
@@ -125,7 +125,7 @@ namespace UnityEngine
     {
         internal static List<Rigidbody> bodies = new List<Rigidbody>();
 
-        // One step for every body of mass 1; the ground is a flat plane at y 0.
+        // Bodies have mass 1; the ground is the plane y 0.
         public static void Simulate(float step)
         {
             foreach (Rigidbody body in bodies)

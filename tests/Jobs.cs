@@ -60,9 +60,12 @@ public class Jobs
     public void ResetStopsTheDiscAndRestartsTheSwings()
     {
         Assert.Equal("(17.00, 2.00, 0.00)", scene.disc.transform.position.ToString());
-        Play("throw", "throw", "throw", "wait 5", "reset");
+        Play("throw", "throw", "throw", "wait 5");
+        Body.angularVelocity = new Vector3(0, 5, 0);
+        Play("reset");
         Assert.Equal("(17.00, 2.00, 0.00)", scene.disc.transform.position.ToString());
         Assert.Equal("(0.00, 0.00, 0.00)", Body.velocity.ToString());
+        Assert.Equal("(0.00, 0.00, 0.00)", Body.angularVelocity.ToString());
         Assert.False(Body.useGravity);
         Assert.Equal("disc (17.00, 2.23, 0.00)  Score: 0", Play("wait 1"));
     }
