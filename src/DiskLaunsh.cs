@@ -232,9 +232,9 @@ public class DiskLaunsh : MonoBehaviour
         ForceValue = newValue;
     }
 
-    public void lrSliderChanged(float newValue3)
+    public void lrSliderChanged(float newValue)
     {
-        LeftRightValue = newValue3;
+        LeftRightValue = newValue;
     }
 
    private void OnCollisionEnter(Collision collision)
